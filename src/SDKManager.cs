@@ -5,6 +5,21 @@ public delegate void OnPayHandleResult(int resultCode, int charId, int price);
 public delegate void OnPayResult(int requestCode, int resultCode, int chargeId, bool alreadyAddToUserData);
 public delegate void OnPayEvent(bool isReq);
 public delegate void GetCompetitionDataCallback(CompetitionData data);
+public delegate void CallBack_Void_B(bool result);
+
+public class SDKManager : MonoBehaviour
+{
+    public static SDKManager instance;
+
+    public SDKInf sdkInstance;
+
+    private void Awake()
+    {
+        instance = this;
+        sdkInstance = new ChannelSDK();
+        DontDestroyOnLoad(gameObject);
+    }
+}
 
 public interface OnStartPayListener
 {

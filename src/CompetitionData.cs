@@ -1,0 +1,6 @@
+/// <summary>
+/// 比赛数据
+/// </summary>
+public class CompetitionData
+{
+}

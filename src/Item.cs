@@ -1,0 +1,5 @@
+public class Item
+{
+    public int Count;
+    public int Level;
+}

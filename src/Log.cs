@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Log
+{
+    public static void d(string message)
+    {
+        Debug.Log(message);
+    }
+}
