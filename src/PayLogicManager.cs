@@ -62,7 +62,7 @@ public class PayLogicManager
             payItem.priceInMoney = PaymentManager.FindItemBuyMoney((int)itemId, 1);
         }
 
-        dealPay(payItem, itemId, 1, 1, DealPayReason.解锁, callback, false, needCheckSecondSure);
+        dealPay(payItem, itemId, minLevel, 1, DealPayReason.解锁, callback, false, needCheckSecondSure);
         
     }
 

@@ -55,6 +55,7 @@ public class RankManager : MonoBehaviour
     {
         int curHighestScore = int.Parse(MD5Code.Decode(PlayerUtils.GetString("highestScore", MD5Code.Encode("0"))));
         Log.d("SaveScore: highestScore:" + curHighestScore + " new Score:" + score);
+        if (score > MaxScore) MaxScore = score;
         if (score > curHighestScore)
         {
             Log.d("New Record: " + score);
@@ -66,8 +67,6 @@ public class RankManager : MonoBehaviour
 
             return true;
         }
-
-        if (score > MaxScore) MaxScore = score;
 
         return false;
     }
@@ -89,6 +88,7 @@ public class RankManager : MonoBehaviour
         int curHighestDistance = int.Parse(MD5Code.Decode(PlayerUtils.GetString("highestDistance", MD5Code.Encode("0"))));
 
         Log.d("SaveDistance: highestDistance:" + curHighestDistance + " new Distance:" + dis);
+        if (dis > MaxDistance) MaxDistance = dis;
         if (dis > curHighestDistance)
         {
             Log.d("New Record: " + dis);
@@ -100,7 +100,6 @@ public class RankManager : MonoBehaviour
             return true;
         }
 
-        if (dis > MaxDistance) MaxDistance = dis;
         return false;
     }
 

@@ -43,12 +43,12 @@ public class PaymentTests : SceneTest
     public void CoinsEnoughPayAndGrantTheItem()
     {
         ItemManager.instance.AddItem(ItemID.COIN_GOLD, 150);
-        PayLogicManager.dealUnlock(InCoins(100, 0), (ItemID)Hero, 1, PayPos.选人界面, OnResult, false);
+        PayLogicManager.dealUnlock(InCoins(100, 0), (ItemID)Hero, 3, PayPos.选人界面, OnResult, false);
 
         Assert.True(result);
         Assert.Equal(50, Get(1).Count);
         Assert.Equal(1, Get(Hero).Count);
-        Assert.Equal(1, Get(Hero).Level);
+        Assert.Equal(3, Get(Hero).Level);
     }
 
     [Fact]

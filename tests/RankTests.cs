@@ -50,13 +50,13 @@ public class RankTests : SceneTest
         Assert.True(rank.SaveScore(600));
         Assert.Equal(600, rank.highestScore);
         Assert.False(rank.SaveScore(550));
-        Assert.Equal(550, rank.MaxScore);
+        Assert.Equal(600, rank.MaxScore);
         Assert.Equal(600, rank.highestScore);
 
         Assert.True(rank.SaveDistance(80));
         Assert.Equal(80, rank.highestDistance);
         Assert.False(rank.SaveDistance(40));
-        Assert.Equal(40, rank.MaxDistance);
+        Assert.Equal(80, rank.MaxDistance);
     }
 
     [Fact]
