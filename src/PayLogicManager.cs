@@ -19,7 +19,7 @@ public class PayLogicManager
 
         LogSender.SaveIntentPayInfo(PayReason.Buy, uniqueId, 1, -1, pos);
         _callback = callback;
-        PaymentManager.instance.StartPayByTag(needCheckSecondSure ? -1 : -999, giftTag, 1, OnPayGiftResult);
+        PaymentManager.instance.StartPayByTag(needCheckSecondSure ? -1 : PaymentManager.NoConfirmCode, giftTag, 1, OnPayGiftResult);
     }
 
     #endregion
@@ -169,15 +169,15 @@ public class PayLogicManager
                     {
                         case DealPayReason.解锁:
                         case DealPayReason.购买物品:
-                            PaymentManager.instance.StartBuyItem(needCheckSecondSure ? -1 : -999, (int)itemId, buyCount, OnPayResult);
+                            PaymentManager.instance.StartBuyItem(needCheckSecondSure ? -1 : PaymentManager.NoConfirmCode, (int)itemId, buyCount, OnPayResult);
                             break;
 
                         case DealPayReason.升级:
-                            PaymentManager.instance.StartUpgrade(needCheckSecondSure ? -1 : -999, toLevel, (int)itemId, OnPayResult);
+                            PaymentManager.instance.StartUpgrade(needCheckSecondSure ? -1 : PaymentManager.NoConfirmCode, toLevel, (int)itemId, OnPayResult);
                             break;
 
                         case DealPayReason.一键满级:
-                            PaymentManager.instance.StartOneUpgrade(needCheckSecondSure ? -1 : -999, (int)itemId, OnPayResult);
+                            PaymentManager.instance.StartOneUpgrade(needCheckSecondSure ? -1 : PaymentManager.NoConfirmCode, (int)itemId, OnPayResult);
                             break;
 
                         default:
@@ -187,7 +187,7 @@ public class PayLogicManager
             }
             else
             {
-                PaymentManager.instance.StartBuyItem(needCheckSecondSure ? -1 : -999, (int)priceItemId, payItem.priceInLess, OnPayResult);
+                PaymentManager.instance.StartBuyItem(needCheckSecondSure ? -1 : PaymentManager.NoConfirmCode, (int)priceItemId, payItem.priceInLess, OnPayResult);
             }
         }
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public class PaymentManager
 {
-    private const int NoConfirmCode = -999;
+    public const int NoConfirmCode = -999;
 
     private static PaymentManager _instance;
     public static PaymentManager instance
