@@ -147,7 +147,7 @@ public class PaymentManager
         SDKManager.instance.sdkInstance.Pay(chargeId, price);
     }
 
-    private void OnPayResultHandle(int resultCode, int charId, int price)
+    private void OnPayResultHandle(int resultCode, int chargeId, int price)
     {
         if (lastPayment == null) return;
 

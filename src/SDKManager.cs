@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public delegate void OnPayHandleResult(int resultCode, int charId, int price);
+public delegate void OnPayHandleResult(int resultCode, int chargeId, int price);
 public delegate void OnPayResult(int requestCode, int resultCode, int chargeId, bool alreadyAddToUserData);
 public delegate void OnPayEvent(bool isReq);
 public delegate void GetCompetitionDataCallback(CompetitionData data);

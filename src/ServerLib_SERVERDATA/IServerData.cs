@@ -6,8 +6,8 @@ namespace ServerLib_SERVERDATA
     public interface IServerData
     {
         bool GetBoolParam(string key, bool defaultVal);
-        int GetIntParam(string key, int deaultVal);
-        float GetFloatParam(string key, float deaultVal);
+        int GetIntParam(string key, int defaultVal);
+        float GetFloatParam(string key, float defaultVal);
         string GetStringParam(string key, string defaultVal);
     }
 
