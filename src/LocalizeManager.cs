@@ -52,30 +52,30 @@ public class LocalizeManager
             for (int i = 0; i < count; i++)
             {
                 Localize item = lists[i];
-                int _count = item.items.Count;
-                for (int j = 0; j < _count; j++)
+                int itemCount = item.items.Count;
+                for (int j = 0; j < itemCount; j++)
                 {
-                    var _item = item.items[j];
-                    if (!keys.Contains(_item.key))
-                        keys.Add(_item.key);
+                    var localizeItem = item.items[j];
+                    if (!keys.Contains(localizeItem.key))
+                        keys.Add(localizeItem.key);
                 }
             }
         }
 
         //创建脚本
-        string _filePath = clsPath + "/Res.cs";
-        FileInfo t = new FileInfo(_filePath);
-        if (t.Exists)
+        string filePath = clsPath + "/Res.cs";
+        FileInfo fileInfo = new FileInfo(filePath);
+        if (fileInfo.Exists)
         {
-            File.Delete(_filePath);
+            File.Delete(filePath);
         }
-        FileStream fs1 = new FileStream(_filePath, FileMode.CreateNew);
-        StreamWriter sw = new StreamWriter(fs1);
+        FileStream fileStream = new FileStream(filePath, FileMode.CreateNew);
+        StreamWriter sw = new StreamWriter(fileStream);
 
         sw.WriteLine("public class Res {\n");
         //写字符串
-        int _count2 = keys.Count;
-        for (int i = 0; i < _count2; i++)
+        int keyCount = keys.Count;
+        for (int i = 0; i < keyCount; i++)
         {
             string key = keys[i];
             sw.WriteLine("\t\tpublic const string " + key + " = \"" + key + "\";\n");
@@ -85,7 +85,7 @@ public class LocalizeManager
 
         //关闭流
         sw.Close();
-        fs1.Close();
+        fileStream.Close();
     }
 
     private static Dictionary<string, string> mLocalizeMap = new Dictionary<string, string>();
@@ -103,22 +103,22 @@ public class LocalizeManager
                 Localize item = lists[i];
                 if (item.channel.Equals(channel))
                 {
-                    int _count = item.items.Count;
-                    for (int j = 0; j < _count; j++)
+                    int itemCount = item.items.Count;
+                    for (int j = 0; j < itemCount; j++)
                     {
-                        var item2 = item.items[j];
-                        if (!mLocalizeMap.ContainsKey(item2.key))
-                            mLocalizeMap.Add(item2.key, item2.value);
+                        var localizeItem = item.items[j];
+                        if (!mLocalizeMap.ContainsKey(localizeItem.key))
+                            mLocalizeMap.Add(localizeItem.key, localizeItem.value);
                     }
                 }
                 else if (DefaultChannel.Equals(item.channel))
                 {
-                    int _count = item.items.Count;
-                    for (int j = 0; j < _count; j++)
+                    int itemCount = item.items.Count;
+                    for (int j = 0; j < itemCount; j++)
                     {
-                        var item2 = item.items[j];
-                        if (!mDefaultLocalizeMap.ContainsKey(item2.key))
-                            mDefaultLocalizeMap.Add(item2.key, item2.value);
+                        var localizeItem = item.items[j];
+                        if (!mDefaultLocalizeMap.ContainsKey(localizeItem.key))
+                            mDefaultLocalizeMap.Add(localizeItem.key, localizeItem.value);
                     }
                 }
             }
